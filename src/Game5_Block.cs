@@ -10,6 +10,7 @@ public class Game5_Block : MonoBehaviour
 	public Texture2D[] tex;
 	public GameObject mesh;
 	private GameObject player;
+	private bool broken;
 	public AudioClip audioCollision;
 	public Game5_Block()
 	{
@@ -50,8 +51,9 @@ public class Game5_Block : MonoBehaviour
 		{
 			mesh.renderer.material.mainTexture = tex[1];
 		}
-		else if(hp <= 0)
+		else if(hp <= 0 && !broken)
 		{
+			broken = true;
 			mesh.renderer.material.mainTexture = tex[1];
 			((Game5_Player)player.GetComponent(typeof(Game5_Player))).AddScore(score);
 			StartCoroutine("DestroyGO");

@@ -21,20 +21,24 @@ public class hunger_bar : MonoBehaviour{
 	public GameObject keepitup;
 	public GameObject full;
 	public GameObject fullflash;
+	private bool burning;
+	private bool warned;
 
 
 	public void Update(){
 		if(!(remainingTime <= 0))
 			remainingTime -= Time.deltaTime;
 
-		if(!(remainingTime >= 0.0009f)){
+		if(!(remainingTime >= 0.0009f) && !burning){
+			burning = true;
 			fire.active = true;
 			StartCoroutine(  firestop());
 		}
-		if(!(remainingTime >= 5)){
+		if(!(remainingTime >= 5) && !warned){
 			warninglight.active = true;
 			StartCoroutine(  lightstop());
 		}
+		warned = !(remainingTime >= 5);
 
 		if(!(remainingTime <= 25) && !(remainingTime >= 30)){
 			keepitup.active = true;

@@ -18,11 +18,13 @@ public class village_fire : MonoBehaviour{
     public GameObject f1;
     public GameObject f2;
     public GameObject f3;
+    private bool burning;
     
     
 	public void Update () {
         bool control = true; 
-        if (dragonfire.active == control){
+        if (dragonfire.active == control && !burning){
+            burning = true;
             villageonfire.active = true;
             audio.clip = villagefiresound;
             audio.Play();

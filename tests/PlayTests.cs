@@ -39,6 +39,13 @@ public class PlayTests : Scene
 		bar.remainingTime = 4;
 		Engine.Step(0.02f);
 		Assert.True(bar.warninglight.active && !bar.fire.active);
+		Engine.Run(3.1f);
+		Assert.False(bar.warninglight.active);
+		bar.remainingTime = 6;
+		Engine.Step(0.02f);
+		bar.remainingTime = 4;
+		Engine.Step(0.02f);
+		Assert.True(bar.warninglight.active);
 		bar.remainingTime = 0.01f;
 		Engine.Step(0.02f);
 		Assert.True(bar.fire.active);
@@ -175,6 +182,8 @@ public class PlayTests : Scene
 		Assert.Equal(0, block.hp);
 		Assert.Equal(25, Score);
 		Assert.Equal(3, Engine.sounds.Count(s => s == (block.audio, block.audioCollision)));
+		Hit(6);
+		Assert.Equal(25, Score);
 		Engine.Run(0.06f);
 		Assert.True(block.gameObject.active);
 		Engine.Run(0.06f);
@@ -269,6 +278,7 @@ public class PlayTests : Scene
 		Assert.True(village.audio.isPlaying && Played(village, village.villagefiresound));
 		Engine.Run(7.9f);
 		Assert.All(razed, g => Assert.True(g.active));
+		Assert.Single(Engine.sounds);
 		Engine.Run(0.2f);
 		Assert.All(razed, g => Assert.False(g.active));
 		Assert.True(village.dust.active);
