@@ -22,7 +22,7 @@ public class spawn_powerups : MonoBehaviour
 			// The integer Range excludes its upper bound, so any prefab can be picked; an empty
 			// array throws here.
 			GameObject item = prefabs[UnityEngine.Random.Range(0,prefabs.Length)];
-			GameObject clone = (GameObject) Instantiate(item,transform.position,transform.rotation);
+			Instantiate(item,transform.position,transform.rotation);
 			// The first spawn is immediate, then one every delaytime seconds of scaled time.
 			yield return new WaitForSeconds(delaytime);		
 		}

@@ -12,7 +12,6 @@ public class unpaused : MonoBehaviour
 	private RaycastHit rayCastHit;
 	public virtual void Update()
 	{
-		bool x = true;
 		if (Input.GetMouseButtonDown(0))
 		{
 		    ray = Camera.main.ScreenPointToRay (Input.mousePosition);
@@ -20,9 +19,8 @@ public class unpaused : MonoBehaviour
 		    {
 		    	if(rayCastHit.transform.name == "pause_collider")
 				{
-					if (paused == x) paused = false;
-					else paused = true;
-					if (paused == x)
+					paused = !paused;
+					if (paused)
 					{
 						audio.clip = mySound;
 						audio.Play();

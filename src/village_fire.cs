@@ -22,8 +22,7 @@ public class village_fire : MonoBehaviour{
     
     
 	public void Update () {
-        bool control = true; 
-        if (dragonfire.active == control && !burning){
+        if (dragonfire.active && !burning){
             burning = true;
             villageonfire.active = true;
             audio.clip = villagefiresound;
