@@ -30,7 +30,7 @@ public class Game5_Enemy : MonoBehaviour
 			((Game5_Player)player.GetComponent(typeof(Game5_Player))).AddScore(score);
 	       	Instantiate(number10, transform.position, Quaternion.identity);
 	    	Destroy(other.gameObject);
-			((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime = ((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime +1;
+			((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime += 1;
 	     }
 	    if (other.tag == "sheep")
 		{
@@ -38,7 +38,7 @@ public class Game5_Enemy : MonoBehaviour
 			((Game5_Player)player.GetComponent(typeof(Game5_Player))).AddScore(score);
 	       	Instantiate(number20, transform.position, Quaternion.identity);
 	    	Destroy(other.gameObject);
-			((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime = ((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime +1;
+			((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime += 1;
 		 }
 		 // Pigs add 2 to remainingTime, while chickens and sheep add 1; all three award the same
 		 // score field.
@@ -48,7 +48,7 @@ public class Game5_Enemy : MonoBehaviour
 			((Game5_Player)player.GetComponent(typeof(Game5_Player))).AddScore(score);
 	      	Instantiate(number30, transform.position, Quaternion.identity);
 	     	Destroy(other.gameObject);
-			((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime = ((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime +2;
+			((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime += 2;
 	   	 }
 	}
 }

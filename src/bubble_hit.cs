@@ -27,7 +27,7 @@ public class bubble_hit : MonoBehaviour
 
 	       	// Only a chicken drops a clock, and every drop uses dragon_toy's rotation.
 	       	Instantiate(clock, transform.position, dragon_toy.transform.rotation);
-			((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime = ((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime +1;
+			((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime += 1;
 	   	 }
 		if (other.tag == "sheep")
 		{
@@ -35,7 +35,7 @@ public class bubble_hit : MonoBehaviour
 			((Game5_Player)player.GetComponent(typeof(Game5_Player))).AddScore(score);
 
 	       	Instantiate(dragon_toy, transform.position, dragon_toy.transform.rotation);
-			((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime = ((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime +1;
+			((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime += 1;
 	   	 }
 		// Pigs add 2 to remainingTime, while chickens and sheep add 1.
 		if (other.tag == "pig")
@@ -44,7 +44,7 @@ public class bubble_hit : MonoBehaviour
 			((Game5_Player)player.GetComponent(typeof(Game5_Player))).AddScore(score);
 			
 	       	Instantiate(dragon_toy, transform.position, dragon_toy.transform.rotation);
-			((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime = ((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime +2;
+			((hunger_bar)player.GetComponent(typeof(hunger_bar))).remainingTime += 2;
    					}
 		}
 }
