@@ -26,27 +26,27 @@ public class hunger_bar : MonoBehaviour{
 
 
 	public void Update(){
-		if(!(remainingTime <= 0))
+		if(remainingTime > 0)
 			remainingTime -= Time.deltaTime;
 
-		if(!(remainingTime >= 0.0009f) && !burning){
+		if(remainingTime < 0.0009f && !burning){
 			burning = true;
 			fire.active = true;
 			StartCoroutine(  firestop());
 		}
-		if(!(remainingTime >= 5) && !warned){
+		if(remainingTime < 5 && !warned){
 			warninglight.active = true;
 			StartCoroutine(  lightstop());
 		}
-		warned = !(remainingTime >= 5);
+		warned = remainingTime < 5;
 
-		if(!(remainingTime <= 25) && !(remainingTime >= 30)){
+		if(remainingTime > 25 && remainingTime < 30){
 			keepitup.active = true;
 			fullflash.active = true;
 			full.active = false;
 		}
 
-		if(!(remainingTime >= 25)){
+		if(remainingTime < 25){
 			keepitup.active = false;
 			fullflash.active = false;
 		}

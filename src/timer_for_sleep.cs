@@ -26,9 +26,9 @@ public class timer_for_sleep : MonoBehaviour{
     public int score;
 
 	public void Update(){
-		if(!(myTimer <= 0))
+		if(myTimer > 0)
 			myTimer -= Time.deltaTime;
-		if(!(myTimer > 0)){
+		if(myTimer <= 0){
             number500.active = true;
             dragon_stopped.active = true;
             someTexture.enabled = false;
